@@ -167,11 +167,7 @@ namespace eid
 
 		static internal extern BEID.BEID_Status BEID_Exit();
 
-		/// <summary>
-		/// Lower-case library name here; on Windows file names are case-insensitive so this loads
-		/// the same library as the other imports.
-		/// </summary>
-		[System.Runtime.InteropServices.DllImport("eidlib.dll", EntryPoint = "BEID_GetRawData", SetLastError = true)] 
+		[System.Runtime.InteropServices.DllImport("Eidlib.dll", EntryPoint = "BEID_GetRawData", SetLastError = true)] 
 
 		private static extern BEID.BEID_Status BEID_GetRawData(out BEID.BEID_Raw RawData);	
 

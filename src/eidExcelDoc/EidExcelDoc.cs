@@ -243,7 +243,9 @@ namespace eidExcelDoc
 
             {
 
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(obj))
+
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
 
                 obj = null;
 

@@ -52,7 +52,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(1)); }
+			get { return (getValueAsString(0)); }
 
 		}
 
@@ -62,7 +62,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(2)); }
+			get { return (getValueAsString(1)); }
 
 		}
 
@@ -72,7 +72,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(3)); }
+			get { return (getValueAsString(2)); }
 
 		}
 

@@ -72,7 +72,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(1)); }
+			get { return (getValueAsString(0)); }
 
 		}
 
@@ -82,7 +82,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsByte(2)); }
+			get { return (getValueAsByte(1)); }
 
 		}
 
@@ -94,7 +94,7 @@ namespace eidExtractData
 
 			// Parsed with the current culture, so the accepted text format depends on the
 			// machine's regional settings.
-			get { return (System.DateTime.Parse(getValueAsString(3))); }
+			get { return (System.DateTime.Parse(getValueAsString(2))); }
 
 		}
 
@@ -104,7 +104,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (System.DateTime.Parse(getValueAsString(4))); }
+			get { return (System.DateTime.Parse(getValueAsString(3))); }
 
 		}
 
@@ -114,7 +114,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(5)); }
+			get { return (getValueAsString(4)); }
 
 		}
 
@@ -124,7 +124,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(6)); }
+			get { return (getValueAsString(5)); }
 
 		}
 
@@ -138,7 +138,7 @@ namespace eidExtractData
 
 			{
 
-				string name = getValueAsString(7);
+				string name = getValueAsString(6);
 
 				return (name);
 
@@ -152,7 +152,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(8)); }
+			get { return (getValueAsString(7)); }
 
 		}
 
@@ -162,7 +162,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(9)); }
+			get { return (getValueAsString(8)); }
 
 		}
 
@@ -172,7 +172,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(10)); }
+			get { return (getValueAsString(9)); }
 
 		} 
 
@@ -182,7 +182,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(11)); }
+			get { return (getValueAsString(10)); }
 
 		}
 
@@ -200,7 +200,7 @@ namespace eidExtractData
 
 				// Goes through toDate rather than DateTime.Parse because the stored text uses
 				// month abbreviations from MONTHS.
-				return (toDate(getValueAsString(12))); 
+				return (toDate(getValueAsString(11))); 
 
 			}
 
@@ -216,7 +216,7 @@ namespace eidExtractData
 
 			{
 
-				return (getValueAsString(13));
+				return (getValueAsString(12));
 
 			}
 
@@ -232,7 +232,7 @@ namespace eidExtractData
 
 			{
 
-				string noble = getValueAsString(14);
+				string noble = getValueAsString(13);
 
 				return (noble);
 
@@ -250,7 +250,7 @@ namespace eidExtractData
 
 			{ 
 
-				string type =  getValueAsString(15);
+				string type =  getValueAsString(14);
 
 				return (type);
 
@@ -264,7 +264,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsString(16)); }
+			get { return (getValueAsString(15)); }
 
 		}
 
@@ -274,7 +274,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (getValueAsByte(17)); }
+			get { return (getValueAsByte(16)); }
 
 		}
 

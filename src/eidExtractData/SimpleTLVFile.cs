@@ -47,7 +47,6 @@ namespace eidExtractData
 
 		{
 
-			// Index 0 is a valid slot but the subclasses start their properties at 1.
 			if (number >= values.Length)
 
 				throw new TLVException("Value not known : " + number);
@@ -158,7 +157,7 @@ namespace eidExtractData
 
 			else if ("U".Equals(type))
 
-				value = SimpleTLVValue.newTLVValue(SimpleTLVValue.TLVValueType.TYPE_U, false);
+				value = SimpleTLVValue.newTLVValue(SimpleTLVValue.TLVValueType.TYPE_A, false);
 
 			else if ("B".Equals(type))
 
@@ -172,8 +171,6 @@ namespace eidExtractData
 
 				throw new TLVException("Type not known : " + type);
 
-			// Passes the full type list so U values can pick their digit layout from the type
-			// code.
 			value.initType(getTypes(), number);
 
 

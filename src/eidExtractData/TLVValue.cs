@@ -398,7 +398,7 @@ namespace eidExtractData
 
 
 
-			return (length);
+			return (index < data.Length ? length + 1 : length);
 
 		}
 
@@ -875,6 +875,8 @@ namespace eidExtractData
 		{
 
 			value = false;
+
+			base.value = new byte[] { data[offset] };
 
 			if (data[offset] != 0)
 
