@@ -66,7 +66,7 @@ namespace Microsoft.Office.Interop.Excel
             List<string> styles = new List<string>();
             XElement[] worksheets = Sheets.Select((sheet, index) => WorksheetElement(sheet, "Sheet" + (index + 1), styles)).ToArray();
             new XDocument(new XProcessingInstruction("mso-application", "progid=\"Excel.Sheet\""),
-                new XElement(ss + "Workbook", new XAttribute("xmlns", ss), new XAttribute(XNamespace.Xmlns + "ss", ss),
+                new XElement(ss + "Workbook", new XAttribute(XNamespace.Xmlns + "ss", ss), new XAttribute("xmlns", ss),
                     new XElement(ss + "Styles", styles.Select(StyleElement)),
                     worksheets)).Save(path);
         }
