@@ -199,7 +199,7 @@ namespace eidExcelDoc
 
                 // First save of a new file needs SaveAs to fix name and format; later saves reuse
                 // them via Save.
-                workbook.SaveAs(fileName, Excel.XlFileFormat.xlXMLSpreadsheet, Type.Missing, Type.Missing, false, false, Excel.XlSaveAsAccessMode.xlNoChange,
+                workbook.SaveAs(fileName, Excel.XlFileFormat.xlOpenXMLWorkbook, Type.Missing, Type.Missing, false, false, Excel.XlSaveAsAccessMode.xlNoChange,
 
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 

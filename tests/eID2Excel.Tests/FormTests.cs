@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
+using ClosedXML.Excel;
 using eID2Excel;
 using Xunit;
 
@@ -9,8 +9,6 @@ namespace eID2Excel.Tests
 {
     public class FormTests
     {
-        static readonly XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
-
         [Fact]
         public void WindowOpens()
         {
@@ -39,28 +37,23 @@ namespace eID2Excel.Tests
                     form.birthDateTextBox.Text = new DateTime(1975, 3, 12).ToShortDateString();
                     form.writeExcelButton.PerformClick();
 
-                    XElement workbook = XDocument.Load(Path.Combine(folder, "mydoc2.xlsx")).Root;
-                    XElement[] rows = workbook.Descendants(ss + "Row").ToArray();
-                    Assert.Equal(2, rows.Length);
-                    XElement[] header = rows[0].Elements(ss + "Cell").ToArray();
-                    Assert.Equal("naam", header[0].Value);
-                    Assert.Equal("stad", header[9].Value);
-                    XElement firstStyle = workbook.Descendants(ss + "Style").Single(style => (string)style.Attribute(ss + "ID") == (string)header[0].Attribute(ss + "StyleID"));
-                    Assert.Equal("1", (string)firstStyle.Element(ss + "Font").Attribute(ss + "Bold"));
-                    Assert.Equal("Continuous", (string)firstStyle.Descendants(ss + "Border").Single().Attribute(ss + "LineStyle"));
-                    Assert.Equal(10, workbook.Descendants(ss + "Column").Count(column => (double)column.Attribute(ss + "Width") == (17 * 7 + 5) * 0.75));
-                    XElement birthDate = rows[1].Elements(ss + "Cell").ElementAt(5).Element(ss + "Data");
-                    Assert.Equal("DateTime", (string)birthDate.Attribute(ss + "Type"));
-                    Assert.Equal("1975-03-12T00:00:00.000", birthDate.Value);
+                    using (XLWorkbook workbook = new XLWorkbook(Path.Combine(folder, "mydoc2.xlsx")))
+                    {
+                        IXLWorksheet sheet = workbook.Worksheet(1);
+                        Assert.Equal(2, sheet.LastRowUsed().RowNumber());
+                        Assert.Equal("naam", sheet.Cell("A1").GetString());
+                        Assert.Equal("stad", sheet.Cell("J1").GetString());
+                        Assert.True(sheet.Range("A1:J1").Cells().All(cell => cell.Style.Font.Bold));
+                        Assert.Equal(9, sheet.Range("A1:J1").Cells().Count(cell => cell.Style.Border.RightBorder == XLBorderStyleValues.Thin));
+                        Assert.Equal(10, sheet.Columns(1, 10).Count(column => column.Width == 17));
+                        Assert.Equal(new DateTime(1975, 3, 12), sheet.Cell("F2").GetDateTime());
+                    }
 
                     form.nameTextBox.Text = "Janssens";
                     form.writeExcelButton.PerformClick();
                 }
-                XElement appended = XDocument.Load(Path.Combine(folder, "mydoc2.xlsx")).Root;
-                Assert.Equal(new[] { "naam", "Peeters", "Janssens" },
-                    appended.Descendants(ss + "Row").Select(row => row.Elements(ss + "Cell").First().Value));
-                Assert.Equal("3", (string)appended.Descendants(ss + "Row").Last().Attribute(ss + "Index"));
-                Assert.Equal(10, appended.Descendants(ss + "Column").Count());
+                using (XLWorkbook appended = new XLWorkbook(Path.Combine(folder, "mydoc2.xlsx")))
+                    Assert.Equal(new[] { "naam", "Peeters", "Janssens", "" }, appended.Worksheet(1).Range("A1:A4").Cells().Select(cell => cell.GetString()));
             }
             finally
             {
