@@ -39,6 +39,9 @@ namespace eidExcelDoc
 
         {
 
+            // A full path, so Excel opens and saves the same file that File.Exists checks.
+            fileName = System.IO.Path.GetFullPath(fileName);
+
             this.fileName = fileName;
 
             if (System.IO.File.Exists(fileName))
