@@ -75,6 +75,9 @@ namespace eID2Excel
 
         {
 
+            // Converted before Excel is started, so a bad date leaves no hidden Excel behind.
+            DateTime birthDate = Convert.ToDateTime(birthDateTextBox.Text);
+
             // A relative name, so the file lands in the process's current directory.
             eidExcelDoc.EidExcelDoc excel = new EidExcelDoc("mydoc2.xlsx");
 
@@ -90,7 +93,7 @@ namespace eID2Excel
 
                 birthLocationTextBox.Text,
 
-                Convert.ToDateTime(birthDateTextBox.Text),
+                birthDate,
 
                 sexTextBox.Text,
 
