@@ -33,6 +33,8 @@ namespace eidExtractData
 
 		private byte[] value;
 
+		static System.Globalization.CultureInfo CARD_CULTURE = new System.Globalization.CultureInfo("nl-BE");
+
 
 
 		/// <summary>
@@ -92,9 +94,9 @@ namespace eidExtractData
 
 		{
 
-			// Parsed with the current culture, so the accepted text format depends on the
-			// machine's regional settings.
-			get { return (System.DateTime.Parse(getValueAsString(2))); }
+			// Parsed day first, as the card writes its dates, whatever the machine's regional
+			// settings.
+			get { return (System.DateTime.Parse(getValueAsString(2), CARD_CULTURE)); }
 
 		}
 
@@ -104,7 +106,7 @@ namespace eidExtractData
 
 		{
 
-			get { return (System.DateTime.Parse(getValueAsString(3))); }
+			get { return (System.DateTime.Parse(getValueAsString(3), CARD_CULTURE)); }
 
 		}
 

@@ -526,11 +526,12 @@ namespace eidExtractData
 
 			this.value = new byte[length];
 
-			System.Array.Copy(data, offset, value, 0, length);
+			// The value follows the 4-byte length header.
+			System.Array.Copy(data, offset + 4, value, 0, length);
 
 
 
-			return (length);
+			return (length + 4);
 
 		}
 
@@ -584,7 +585,7 @@ namespace eidExtractData
 
 	{
 
-		protected new int value;
+		protected new long value;
 
 		// this array must have the same values as the SmartCardArray
 
@@ -626,7 +627,7 @@ namespace eidExtractData
 
 			// U10
 
-			if (values[index].Length == 3)
+			if (values[index].Length == 3 && values[index][2].CompareTo('0') == 0)
 
 				powers = POWERS10__10;
 
@@ -680,7 +681,7 @@ namespace eidExtractData
 
 
 
-				value += (int)(done*powers[i]);
+				value += done*powers[i];
 
 				offset++;
 
@@ -714,7 +715,7 @@ namespace eidExtractData
 
 		{
 
-			return (this.value);
+			return ((int)this.value);
 
 		}
 
@@ -1014,7 +1015,7 @@ namespace eidExtractData
 
 			if (data[offset] != 0)
 
-				return (1);
+				return (base.set(data, offset));
 
 
 

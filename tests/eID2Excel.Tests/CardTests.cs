@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using eID2Excel;
@@ -65,6 +66,9 @@ namespace eID2Excel.Tests
         [Fact]
         public void IdentityAndAddressFilesGiveAllTheirFields()
         {
+            // A month-first culture must still read the card's day-first dates.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             EID_IDData id = new EID_IDData(File.ReadAllBytes(Path.Combine(card, "idData")));
             Assert.Equal(new object[] { "591234567890", new DateTime(2015, 3, 12), new DateTime(2025, 3, 12), "Gent", "75031212345", "Peeters", "Jan Karel",
                     "M", "Belg", "Brugge", new DateTime(1975, 3, 12), "M", "", "1", "0" },
@@ -74,6 +78,7 @@ namespace eID2Excel.Tests
             Assert.Equal(new byte[] { 0xc3 }, id.PhotoHash);
             EID_AddressData address = new EID_AddressData(File.ReadAllBytes(Path.Combine(card, "addrData")));
             Assert.Equal(new[] { "Kerkstraat 12", "9000", "Gent" }, new[] { address.Street, address.ZipCode, address.Municipality });
+            CultureInfo.CurrentCulture = culture;
         }
 
         [Fact]
@@ -82,6 +87,20 @@ namespace eID2Excel.Tests
             Assert.Equal(new DateTime(1975, 3, 12), EID_IDData.toDate("12.MAAR.1975"));
             Assert.Equal(new DateTime(1986, 5, 15), EID_IDData.toDate("15 MAI  1986"));
             Assert.Equal(new DateTime(), EID_IDData.toDate("15 XYZ 1986"));
+        }
+
+        [Fact]
+        public void ValueTypesTakeTheirOwnLayout()
+        {
+            SimpleTLVValue u18 = SimpleTLVValue.newTLVValue(SimpleTLVValue.TLVValueType.TYPE_U, false);
+            u18.initType(new[] { "U18" }, 0);
+            Assert.Equal(6, u18.getTagLength());
+            SimpleTLVValue lengthPrefixed = SimpleTLVValue.newTLVValue(SimpleTLVValue.TLVValueType.TYPE_A, true);
+            Assert.Equal(8, lengthPrefixed.set(new byte[] { 0, 0, 0, 4, (byte)'H', 0, (byte)'i', 0, 0xff }, 0));
+            Assert.Equal("Hi", lengthPrefixed.getValueAsString());
+            SimpleTLVValue flag = SimpleTLVValue.newTLVValue(SimpleTLVValue.TLVValueType.TYPE_B, true);
+            flag.set(new byte[] { 1 }, 0);
+            Assert.Equal("True", flag.getValueAsString());
         }
 
         [Fact]
