@@ -265,13 +265,18 @@ namespace eid
 
 			if (status.General != 0)
 
+			{
+
+				BEID_Exit();
+
 				throw (new BEIDException(status.General));
+
+			}
 
 
 
 			// Called only after the data has been copied into rawdata, since the buffers are not
-			// needed from the library afterwards; an earlier failure throws before reaching this,
-			// leaving the library initialised.
+			// needed from the library afterwards; a failed read exits the library before it throws.
 			status = BEID_Exit();
 
 
