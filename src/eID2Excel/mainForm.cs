@@ -11,10 +11,6 @@ using eidExtractData;
 
 using eidExcelDoc;
 
-using System.Xml.Serialization;
-
-
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace eID2Excel
 
@@ -36,41 +32,41 @@ namespace eID2Excel
 
 
         private void readEidButton_Click(object sender, EventArgs e)
-{
-    // Reads the card once and fills the read-only boxes from the parsed ID and address files.
-    EID_IDData idData;
-    EID_AddressData address;
-    eid.BEID theBEID;
+        {
+            // Reads the card once and fills the read-only boxes from the parsed ID and address files.
+            EID_IDData idData;
+            EID_AddressData address;
+            eid.BEID theBEID;
 
-    theBEID = new eid.BEID();
+            theBEID = new eid.BEID();
 
-    idData = new EID_IDData(theBEID.IDData);
+            idData = new EID_IDData(theBEID.IDData);
 
-    address = new EID_AddressData(theBEID.AddressData);
+            address = new EID_AddressData(theBEID.AddressData);
 
-    this.firstNameTextBox.Text = idData.FirstName;
+            this.firstNameTextBox.Text = idData.FirstName;
 
-    this.nameTextBox.Text = idData.Name;
+            this.nameTextBox.Text = idData.Name;
 
-    this.middleNameTextBox.Text = idData.MiddleName;
+            this.middleNameTextBox.Text = idData.MiddleName;
 
-    this.nationalityTextBox.Text = idData.Nationality;
+            this.nationalityTextBox.Text = idData.Nationality;
 
-    this.birthLocationTextBox.Text = idData.BirthLocation;
+            this.birthLocationTextBox.Text = idData.BirthLocation;
 
-    // Shown as short date text in the current culture; writeExcelButton_Click parses it back with
-    // the same culture.
-    this.birthDateTextBox.Text = idData.BirthDate.ToShortDateString();
+            // Shown as short date text in the current culture; writeExcelButton_Click parses it back with
+            // the same culture.
+            this.birthDateTextBox.Text = idData.BirthDate.ToShortDateString();
 
-    this.sexTextBox.Text = idData.Sex;
+            this.sexTextBox.Text = idData.Sex;
 
-    this.addressTextBox.Text = address.Street;
+            this.addressTextBox.Text = address.Street;
 
-    this.zipCodeTextBox.Text = address.ZipCode;
+            this.zipCodeTextBox.Text = address.ZipCode;
 
-    this.cityTextBox.Text = address.Municipality;
+            this.cityTextBox.Text = address.Municipality;
 
-}
+        }
         private void writeExcelButton_Click(object sender, EventArgs e)
 
         {
@@ -79,7 +75,7 @@ namespace eID2Excel
             DateTime birthDate = Convert.ToDateTime(birthDateTextBox.Text);
 
             // A relative name, so the file lands in the process's current directory.
-            eidExcelDoc.EidExcelDoc excel = new EidExcelDoc("mydoc2.xlsx");
+            EidExcelDoc excel = new EidExcelDoc("mydoc2.xlsx");
 
 
 
