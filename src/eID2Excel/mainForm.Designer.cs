@@ -14,8 +14,6 @@ namespace eID2Excel
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.PropertyPageCodeDomTreeGenerator" + 
-            ".ViewSpecificPropertyCodeDomTreeGenerator", "12.0.0.0")]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -32,8 +30,6 @@ namespace eID2Excel
         /// the contents of this method with the code editor.
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.PropertyPageCodeDomTreeGenerator" + 
-            ".ViewSpecificPropertyCodeDomTreeGenerator", "12.0.0.0")]
         private void InitializeComponent()
         {
             this.components = new global::System.ComponentModel.Container();
