@@ -677,11 +677,11 @@ namespace eidExtractData
 
 			{
 
-				int done = (int)(data[offset]);
+				int digit = data[offset];
 
 
 
-				value += done*powers[i];
+				value += digit*powers[i];
 
 				offset++;
 
