@@ -140,9 +140,7 @@ namespace eidExtractData
 
 			{
 
-				string name = getValueAsString(6);
-
-				return (name);
+				return (getValueAsString(6));
 
 			}
 
@@ -234,9 +232,7 @@ namespace eidExtractData
 
 			{
 
-				string noble = getValueAsString(13);
-
-				return (noble);
+				return (getValueAsString(13));
 
 			}
 
@@ -252,9 +248,7 @@ namespace eidExtractData
 
 			{ 
 
-				string type =  getValueAsString(14);
-
-				return (type);
+				return (getValueAsString(14));
 
 			}
 
