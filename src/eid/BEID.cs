@@ -247,7 +247,7 @@ namespace eid
 
 
 
-			BEID.BEID_Status status = new BEID.BEID_Status();
+			BEID.BEID_Status status;
 
 			// Null reader name and zero flags for the two revocation checks; the last two
 			// arguments are the interface version numbers passed to the library.
@@ -258,8 +258,6 @@ namespace eid
 				throw (new BEIDException(status.General));
 
 
-
-			rawdata = new BEID.BEID_Raw();
 
 			status = BEID_GetRawData(out rawdata);
 
