@@ -859,7 +859,7 @@ namespace eidExtractData
 
 	{
 
-		private bool value;
+		private new bool value;
 
 
 
