@@ -22,7 +22,7 @@ namespace eidDataTest
 
 
 
-            eid.BEID theBEID;
+            BEID theBEID;
 
             EID_IDData theIDData;
 
