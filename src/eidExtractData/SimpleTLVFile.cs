@@ -171,7 +171,7 @@ namespace eidExtractData
 
 				throw new TLVException("Type not known : " + type);
 
-			value.initType(getTypes(), number);
+			value.initType(types, number);
 
 
 
